@@ -75,8 +75,8 @@ namespace EyesRelax
         readonly bool forcibleMode;
 
 		/// <summary>
-		/// breakConfig is kept by reference and mutated in place by button1_Click, so the caller
-		/// sees the changes even without calling GetBreakConfig.
+		/// BreakConfig is a struct, so the form edits its own copy in button1_Click; the caller
+		/// sees the changes only through GetBreakConfig.
 		/// </summary>
 		public BreakConfigForm(string title, BreakConfig breakConfig, bool forcibleMode
             , BreakConfig? copyFromOption)

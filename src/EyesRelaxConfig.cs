@@ -47,7 +47,7 @@ namespace EyesRelax {
       private Point _alertDialogLocation;
       private BreakConfig _breakConfig;
       private BreakConfig _longBreakConfig;
-      private BreakTypes _userLongBreakType;
+      private BreakTypes _userLongBreakType = BreakTypes.BlankScreen;
       private bool _longBreakEnabled;
       private bool _userLongBreakEnabled;
       private int _lastBreak_secondsLeft = -1;

@@ -37,7 +37,7 @@ namespace EyesRelax
             this.timeLeftBox = new TextBox();
             this.progressBar1 = new ProgressBar();
             this.pictureBox1 = new PictureBox();
-            this.pictureBox1.BeginInit();
+            ((ISupportInitialize)this.pictureBox1).BeginInit();
             this.SuspendLayout();
             this.button1.AccessibleDescription = null;
             this.button1.AccessibleName = null;
@@ -90,7 +90,7 @@ namespace EyesRelax
             this.FormClosed += new FormClosedEventHandler(this.FullscreenForm_FormClosed);
             this.FormClosing += new FormClosingEventHandler(this.FullscreenForm_FormClosing);
 
-            this.pictureBox1.EndInit();
+            ((ISupportInitialize)this.pictureBox1).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
