@@ -5,15 +5,16 @@ namespace EyesRelax
     using System.Windows.Forms;
 
     /// <summary>
-    /// The small top-most dialog that announces a break or shows it, with the time left. It opens
-    /// where the last one was closed (config.alertDialogLocation), or at the bottom right of the
-    /// primary screen while that is (-1, -1).
+    /// The small top-most dialog that announces a break or shows it, with the time left. Its button
+    /// closes it, and closing it calls onClosed. It opens where the last one was closed
+    /// (config.alertDialogLocation), or at the bottom right of the primary screen while that is
+    /// (-1, -1).
     /// </summary>
     internal class AlertDialog : Form
     {
         private readonly EyesRelaxConfig config;
 
-        private readonly NotifyDelegate onButton;
+        private readonly NotifyDelegate onClosed;
 
         private Label messageLabel;
 
@@ -21,11 +22,11 @@ namespace EyesRelax
 
         private Button button1;
 
-        public AlertDialog(EyesRelaxConfig config, string message, string buttonText, NotifyDelegate onButton)
+        public AlertDialog(EyesRelaxConfig config, string message, string buttonText, NotifyDelegate onClosed)
         {
             this.InitializeComponent();
             this.config = config;
-            this.onButton = onButton;
+            this.onClosed = onClosed;
             this.messageLabel.Text = message;
             this.button1.Text = buttonText;
         }
@@ -51,11 +52,12 @@ namespace EyesRelax
         private void AlertDialog_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.config.alertDialogLocation = this.Location;
+            this.onClosed();
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            this.onButton();
+            this.Close();
         }
 
         private void InitializeComponent()
@@ -81,11 +83,12 @@ namespace EyesRelax
             this.button1.Click += new EventHandler(this.button1_Click);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(300, 92);
-            this.ControlBox = false;
             this.Controls.Add(this.messageLabel);
             this.Controls.Add(this.timeLeftLabel);
             this.Controls.Add(this.button1);
-            this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "AlertDialog";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.Manual;

@@ -110,7 +110,6 @@ namespace EyesRelax
             if (this.breakDialog != null)
             {
                 this.breakDialog.Close();
-                this.breakDialog = null;
             }
 
             PlaySound(this.currentBreak.breakEndSound, this.currentBreak.volume);
@@ -192,19 +191,24 @@ namespace EyesRelax
             }
             else
             {
-                this.notificationDialog = new AlertDialog(this.config, UserMessages.Form1_break_soon, "OK", this.CloseNotificationDialog);
+                this.notificationDialog = new AlertDialog(this.config, UserMessages.Form1_break_soon, "OK", this.OnNotificationDialogClosed);
                 this.notificationDialog.ShowTimeLeft(this.config.lastBreak_secondsLeft);
                 this.notificationDialog.Show();
             }
         }
 
-        private void CloseNotificationDialog()
+        private void OnNotificationDialogClosed()
         {
-            if (this.notificationDialog != null)
-            {
-                this.notificationDialog.Close();
-                this.notificationDialog = null;
-            }
+            this.notificationDialog = null;
+        }
+
+        /// <summary>
+        /// Closing the break dialog, by its button or by OnBreakEnd, ends the break.
+        /// </summary>
+        private void OnBreakDialogClosed()
+        {
+            this.breakDialog = null;
+            this.OnBreakEnd();
         }
 
         private void StartBreak()
@@ -214,13 +218,17 @@ namespace EyesRelax
             this.breakSecondsLeft = (int)(longBreak ? this.config.longBreakTime : this.config.breakTime);
             this.config.lastBreak_shortBreaksCounter = longBreak ? 0 : this.config.lastBreak_shortBreaksCounter + 1;
             this.inBreak = true;
-            this.CloseNotificationDialog();
+            if (this.notificationDialog != null)
+            {
+                this.notificationDialog.Close();
+            }
+
             Log(longBreak ? "Long break start" : "Break start");
             PlaySound(this.currentBreak.breakStartSound, this.currentBreak.volume);
 
             if (this.currentBreak.breakType == BreakTypes.BreakDialog)
             {
-                this.breakDialog = new AlertDialog(this.config, UserMessages.Form1_time_for_a_break, UserMessages.Form1_end_break, this.OnBreakEnd);
+                this.breakDialog = new AlertDialog(this.config, UserMessages.Form1_time_for_a_break, UserMessages.Form1_end_break, this.OnBreakDialogClosed);
                 this.breakDialog.ShowTimeLeft(this.breakSecondsLeft);
                 this.breakDialog.Show();
                 return;

@@ -85,6 +85,7 @@ namespace EyesRelax
             }
 
             this.passwordBox.Text = string.Empty;
+            this.passwordBox.Focus();
             if (!this.silentMode)
             {
                 MessageBox.Show(this, UserMessages.PasswordDialog_wrong_password, this.Text);

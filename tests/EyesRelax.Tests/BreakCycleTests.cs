@@ -79,7 +79,7 @@ namespace EyesRelax.Tests
                         form1.config.lastBreak_secondsLeft = 1;
                         Ui.Tick(form1, 1);
                         Assert.Equal(1, OpenAlertDialogs());
-                        form1.OnBreakEnd();
+                        Ui.Click(Ui.Open<AlertDialog>(), "button1");
                         Assert.Equal(0, OpenAlertDialogs());
                     }
 
