@@ -56,6 +56,7 @@ namespace EyesRelax.Tests
                     Ui.Get<NumericUpDown>(form1, "longBreakTime").Value = 400;
                     Ui.Get<ComboBox>(form1, "profileComboBox").Text = "2quiet";
                     Ui.Click(form1, "saveProfileButton");
+                    Assert.Contains("2quiet", File.ReadAllText(Ui.SettingsFile));
 
                     breakConfig.blankScreenColor = Color.Red;
                     form1.config.breakConfig = breakConfig;
