@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -199,6 +200,63 @@ namespace EyesRelax.Tests
                     Assert.NotNull(Ui.Open<FullscreenForm>());
                     form1.OnBreakEnd();
                     Assert.Null(Ui.Open<FullscreenForm>());
+                }
+            });
+        }
+
+        [Fact]
+        public void SoundsReachWinmmWithTheirPathAndVolume()
+        {
+            Ui.Run(() =>
+            {
+                using (Form1 form1 = Ui.NewForm1())
+                {
+                    string played = Ui.CaptureStderr(() =>
+                        Ui.ClickAndHandle<BreakConfigForm>(form1, "breakSettingsButton", dialog =>
+                        {
+                            Ui.Get<TabControl>(dialog, "tabControl1").SelectedTab = Ui.Get<TabPage>(dialog, "tabPage3");
+                            Ui.Get<TrackBar>(dialog, "volumeTrackBar").Value = 400;
+                            Ui.Click(dialog, "breakNotificationSoundPlay");
+                            Ui.Click(dialog, "button2");
+                        }));
+                    Assert.Contains("open \"" + form1.config.breakConfig.breakNotificationSound.path + "\"", played);
+                    Assert.Matches(@"setaudio \S+ volume to 400\b", played);
+
+                    BreakConfig breakConfig = form1.config.breakConfig;
+                    breakConfig.breakStartSound.enabled = true;
+                    breakConfig.breakEndSound.enabled = false;
+                    form1.config.breakConfig = breakConfig;
+                    played = Ui.CaptureStderr(() =>
+                    {
+                        form1.config.lastBreak_secondsLeft = 1;
+                        Ui.Tick(form1, 1);
+                        form1.OnBreakEnd();
+                    });
+                    Assert.Contains("open \"" + breakConfig.breakStartSound.path + "\"", played);
+                    Assert.DoesNotContain(breakConfig.breakEndSound.path, played);
+                }
+            });
+        }
+
+        [Fact]
+        public void TrayDoubleClickSwitchesCountingOffAndOn()
+        {
+            Ui.Run(() =>
+            {
+                using (Form1 form1 = Ui.NewForm1())
+                {
+                    var notifyIcon = Ui.Get<NotifyIcon>(form1, "notifyIcon1");
+                    MethodInfo onDoubleClick = typeof(NotifyIcon).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                    int secondsLeft = form1.config.lastBreak_secondsLeft;
+                    onDoubleClick.Invoke(notifyIcon, new object[] { EventArgs.Empty });
+                    Assert.Equal("Counting is off.", Ui.Get<Label>(form1, "statusLabel").Text);
+                    Ui.Tick(form1, 2);
+                    Assert.Equal(secondsLeft, form1.config.lastBreak_secondsLeft);
+                    Assert.Contains("<enabled>False</enabled>", File.ReadAllText(Ui.SettingsFile));
+
+                    onDoubleClick.Invoke(notifyIcon, new object[] { EventArgs.Empty });
+                    Ui.Tick(form1, 1);
+                    Assert.Equal(secondsLeft - 1, form1.config.lastBreak_secondsLeft);
                 }
             });
         }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -18,6 +19,18 @@ namespace EyesRelax.Tests
     {
         public static readonly string SettingsFile =
             Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "EyesRelax.xml");
+
+        [DllImport("libc")]
+        private static extern int dup(int fd);
+
+        [DllImport("libc")]
+        private static extern int dup2(int oldFd, int newFd);
+
+        [DllImport("libc")]
+        private static extern int creat(string path, int mode);
+
+        [DllImport("libc")]
+        private static extern int close(int fd);
 
         public static void Run(Action body)
         {
@@ -47,6 +60,32 @@ namespace EyesRelax.Tests
             {
                 throw new Exception(error.Message, error);
             }
+        }
+
+        /// <summary>
+        /// Runs body with the process's native stderr (where the winmm stand-in writes each MCI
+        /// command) going to a temporary file, and gives what was written there.
+        /// </summary>
+        public static string CaptureStderr(Action body)
+        {
+            string path = Path.GetTempFileName();
+            int stderr = dup(2);
+            int file = creat(path, 0x180); // mode 0600
+            dup2(file, 2);
+            close(file);
+            try
+            {
+                body();
+            }
+            finally
+            {
+                dup2(stderr, 2);
+                close(stderr);
+            }
+
+            string written = File.ReadAllText(path);
+            File.Delete(path);
+            return written;
         }
 
         public static void Pump(int milliseconds)
