@@ -188,6 +188,7 @@ namespace EyesRelax
                 RegistryKey registryKey = currentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\System");
                 if (registryKey != null)
                 {
+                    registryKey.Close();
                     currentUser.DeleteSubKeyTree(@"Software\Microsoft\Windows\CurrentVersion\Policies\System");
                 }
             }
