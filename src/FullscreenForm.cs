@@ -177,19 +177,19 @@ namespace EyesRelax
         }
 
         /// <summary>
-        /// Deletes the whole Policies\System subkey for the current user, so every other value
-        /// stored there goes too, not only DisableTaskMgr.
+        /// Deletes only the DisableTaskMgr value from the current user's Policies\System subkey;
+        /// every other value stored there stays.
         /// </summary>
         public static void EnableTaskManager()
         {
             try
             {
                 RegistryKey currentUser = Registry.CurrentUser;
-                RegistryKey registryKey = currentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\System");
+                RegistryKey registryKey = currentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\System", true);
                 if (registryKey != null)
                 {
+                    registryKey.DeleteValue("DisableTaskMgr", false);
                     registryKey.Close();
-                    currentUser.DeleteSubKeyTree(@"Software\Microsoft\Windows\CurrentVersion\Policies\System");
                 }
             }
             catch (Exception e)

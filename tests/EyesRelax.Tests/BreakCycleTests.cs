@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace EyesRelax.Tests
@@ -202,6 +203,38 @@ namespace EyesRelax.Tests
                     Assert.Null(Ui.Open<FullscreenForm>());
                 }
             });
+        }
+
+        [Fact]
+        public void TaskManagerIsLockedForTheBreakAndOtherPoliciesStay()
+        {
+            const string policies = @"Software\Microsoft\Windows\CurrentVersion\Policies\System";
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(policies))
+            {
+                key.SetValue("Other", "kept");
+            }
+
+            Ui.Run(() =>
+            {
+                using (Form1 form1 = Ui.NewForm1())
+                {
+                    form1.config.disableTaskManager = true;
+                    StartFullScreenBreak(form1);
+                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(policies))
+                    {
+                        Assert.Equal("1", key.GetValue("DisableTaskMgr"));
+                    }
+
+                    form1.OnBreakEnd();
+                }
+            });
+
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(policies))
+            {
+                Assert.Null(key.GetValue("DisableTaskMgr"));
+                Assert.Equal("kept", key.GetValue("Other"));
+                key.DeleteValue("Other");
+            }
         }
 
         [Fact]
