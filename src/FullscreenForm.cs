@@ -117,8 +117,7 @@ namespace EyesRelax
         {
             bool fEatKeystroke = false;
 
-            int wparam = wParam;
-            switch (wparam)
+            switch (wParam)
             {
                 case 256:
                 case 257:
@@ -184,8 +183,7 @@ namespace EyesRelax
         {
             try
             {
-                RegistryKey currentUser = Registry.CurrentUser;
-                RegistryKey registryKey = currentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\System", true);
+                RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\System", true);
                 if (registryKey != null)
                 {
                     registryKey.DeleteValue("DisableTaskMgr", false);
@@ -556,7 +554,7 @@ namespace EyesRelax
 
             // Percentage of the break left, e.g. 90 of 300 seconds gives 30. breakTime must be
             // nonzero, and the result must fit the bar's range or setting Value throws.
-            this.progressBar1.Value = (int) (secondsLeft*100/this.breakTime);
+            this.progressBar1.Value = secondsLeft*100/this.breakTime;
         }
     }
 }
