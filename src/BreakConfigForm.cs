@@ -223,10 +223,10 @@ namespace EyesRelax
 		}
 
 		/// <summary>
-		/// Wired to breakDialogRadioButton. Each break-type handler reacts only to the button being
-		/// checked, since unchecking the previous one raises its event too.
+		/// Each break-type handler reacts only to the button being checked, since unchecking the
+		/// previous one raises its event too.
 		/// </summary>
-		private void baloonRadioButton_CheckedChanged(object sender, System.EventArgs e)
+		private void breakDialogRadioButton_CheckedChanged(object sender, System.EventArgs e)
 		{
             if (breakDialogRadioButton.Checked)
             {
@@ -856,7 +856,7 @@ namespace EyesRelax
             this.breakDialogRadioButton.Name = "breakDialogRadioButton";
             this.breakDialogRadioButton.TabStop = true;
             this.breakDialogRadioButton.UseVisualStyleBackColor = true;
-            this.breakDialogRadioButton.CheckedChanged += new System.EventHandler(this.baloonRadioButton_CheckedChanged);
+            this.breakDialogRadioButton.CheckedChanged += new System.EventHandler(this.breakDialogRadioButton_CheckedChanged);
             // 
             // tabPage2
             // 
