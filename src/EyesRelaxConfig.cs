@@ -27,8 +27,8 @@ namespace EyesRelax {
       private bool _userDisableTaskManager;
       private decimal _breakTime;
       private decimal _userBreakTime;
-      private decimal _workTime = new decimal(13);
-      private decimal _userWorkTime = new decimal(13);
+      private decimal _workTime = 13;
+      private decimal _userWorkTime = 13;
       private TrayActions _trayDblClickAction = TrayActions.Enable;
       private bool _trayIconProgress = true;
       private bool _enableCancelButton = true;
@@ -40,10 +40,10 @@ namespace EyesRelax {
       private string _language = "";
       private string _debugFile = "";
       private BreakTypes _userBreakType = BreakTypes.BreakDialog;
-      private decimal _longBreakTime = new decimal(300);
-      private decimal _userLongBreakTime = new decimal(300);
-      private decimal _longBreakFreq = new decimal(3);
-      private decimal _userLongBreakFreq = new decimal(3);
+      private decimal _longBreakTime = 300;
+      private decimal _userLongBreakTime = 300;
+      private decimal _longBreakFreq = 3;
+      private decimal _userLongBreakFreq = 3;
       private Point _alertDialogLocation;
       private BreakConfig _breakConfig;
       private BreakConfig _longBreakConfig;
