@@ -31,7 +31,7 @@ namespace EyesRelax
 
         private void InitializeComponent()
         {
-            var componentResourceManager = new System.ComponentModel.ComponentResourceManager(
+            var resources = new System.ComponentModel.ComponentResourceManager(
                 typeof (FullscreenForm));
             this.button1 = new Button();
             this.timeLeftBox = new TextBox();
@@ -41,7 +41,7 @@ namespace EyesRelax
             this.SuspendLayout();
             this.button1.AccessibleDescription = null;
             this.button1.AccessibleName = null;
-            componentResourceManager.ApplyResources(this.button1, "button1");
+            resources.ApplyResources(this.button1, "button1");
             this.button1.BackColor = Color.White;
             this.button1.BackgroundImage = null;
             this.button1.Font = null;
@@ -51,7 +51,7 @@ namespace EyesRelax
             this.button1.Click += new EventHandler(this.onCancelClick);
             this.timeLeftBox.AccessibleDescription = null;
             this.timeLeftBox.AccessibleName = null;
-            componentResourceManager.ApplyResources(this.timeLeftBox, "timeLeftBox");
+            resources.ApplyResources(this.timeLeftBox, "timeLeftBox");
             this.timeLeftBox.BackColor = Color.White;
             this.timeLeftBox.BackgroundImage = null;
             this.timeLeftBox.BorderStyle = BorderStyle.FixedSingle;
@@ -59,14 +59,14 @@ namespace EyesRelax
             this.timeLeftBox.ReadOnly = true;
             this.progressBar1.AccessibleDescription = null;
             this.progressBar1.AccessibleName = null;
-            componentResourceManager.ApplyResources(this.progressBar1, "progressBar1");
+            resources.ApplyResources(this.progressBar1, "progressBar1");
             this.progressBar1.BackgroundImage = null;
             this.progressBar1.Font = null;
             this.progressBar1.Name = "progressBar1";
             this.progressBar1.Value = 100;
             this.pictureBox1.AccessibleDescription = null;
             this.pictureBox1.AccessibleName = null;
-            componentResourceManager.ApplyResources(this.pictureBox1, "pictureBox1");
+            resources.ApplyResources(this.pictureBox1, "pictureBox1");
             this.pictureBox1.BackColor = Color.Transparent;
             this.pictureBox1.BackgroundImage = null;
             this.pictureBox1.Font = null;
@@ -75,7 +75,7 @@ namespace EyesRelax
             this.pictureBox1.TabStop = false;
             this.AccessibleDescription = null;
             this.AccessibleName = null;
-            componentResourceManager.ApplyResources(this, "$this");
+            resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.BackgroundImage = null;
