@@ -56,7 +56,7 @@ namespace EyesRelax
 
         private int slideshowTimer;
 
-        private int slideshowTimer2;
+        private int slideshowLastSecondsLeft;
 
         private int sizeX;
 
@@ -244,7 +244,7 @@ namespace EyesRelax
             // on its first tick.
             this.imgFiles = null;
             this.slideshowTimer = 0;
-            this.slideshowTimer2 = 0;
+            this.slideshowLastSecondsLeft = 0;
             this.ChangeImage();
             // With a password set the button stays usable even when cancel is disabled, because it
             // then opens the password dialog.
@@ -532,18 +532,18 @@ namespace EyesRelax
             // A time of 0 turns the slideshow off.
             if (this.time > 0)
             {
-                // A slideshowTimer2 of zero means no previous tick; elapsed seconds are summed
-                // from the drop between calls, and any excess over time carries into the next
-                // interval.
-                if (this.slideshowTimer2 == 0)
+                // A slideshowLastSecondsLeft of zero means no previous tick; elapsed seconds are
+                // summed from the drop between calls, and any excess over time carries into the
+                // next interval.
+                if (this.slideshowLastSecondsLeft == 0)
                 {
-                    this.slideshowTimer2 = secondsLeft;
+                    this.slideshowLastSecondsLeft = secondsLeft;
                     this.slideshowTimer = 0;
                 }
                 else
                 {
-                    this.slideshowTimer += this.slideshowTimer2 - secondsLeft;
-                    this.slideshowTimer2 = secondsLeft;
+                    this.slideshowTimer += this.slideshowLastSecondsLeft - secondsLeft;
+                    this.slideshowLastSecondsLeft = secondsLeft;
                     if (this.slideshowTimer >= this.time)
                     {
                         this.slideshowTimer -= this.time;
